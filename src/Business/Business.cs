@@ -34,8 +34,8 @@ namespace StringDefs.Business
         {
             IList<string> tNgramList = new List<string>();
             int i = 1; int sum = 0;
-            // Only exactly ten characters are checked; any non-digit, including an 'X' check
-            // digit, makes Convert.ToInt32 throw.
+            // Only exactly ten characters are checked; a last 'X' stands for 10, and any other
+            // non-digit makes Convert.ToInt32 throw.
             if (ISBN.Length == 10)
             {
                 tNgramList = Common.Common.NGrams(ISBN, 1);
@@ -43,7 +43,7 @@ namespace StringDefs.Business
                 // last digit.
                 for (int tCounter = 0; tCounter < tNgramList.Count - 1; tCounter++, i++)
                     sum += Convert.ToInt32(tNgramList[tCounter]) * i;
-                if (sum % 11 == Convert.ToInt32(tNgramList[tNgramList.Count - 1]))
+                if (sum % 11 == (tNgramList[tNgramList.Count - 1] == "X" ? 10 : Convert.ToInt32(tNgramList[tNgramList.Count - 1])))
                     return true;
                 else return false;
             }
@@ -57,16 +57,16 @@ namespace StringDefs.Business
         public static bool IsValisISBN13(this string ISBN)
         {
             IList<string> tNgramList = new List<string>();
-            // Weights start at 3 and rise by one per digit, and the sum modulo 10 is compared with
-            // the last digit.
-            int i = 3; int sum = 0;
+            // The first twelve digits are weighted 1 and 3 in turn, and the check digit brings the
+            // sum to a multiple of 10.
+            int i = 1; int sum = 0;
 
             if (ISBN.Length == 13)
             {
                 tNgramList = Common.Common.NGrams(ISBN, 1);
-                for (int tCounter = 0; tCounter < tNgramList.Count - 1; tCounter++, i++)
+                for (int tCounter = 0; tCounter < tNgramList.Count - 1; tCounter++, i = 4 - i)
                     sum += Convert.ToInt32(tNgramList[tCounter]) * i;
-                if (sum % 10 == Convert.ToInt32(tNgramList[tNgramList.Count - 1]))
+                if ((10 - sum % 10) % 10 == Convert.ToInt32(tNgramList[tNgramList.Count - 1]))
                     return true;
                 else return false;
             }

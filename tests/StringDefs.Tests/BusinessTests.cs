@@ -6,6 +6,23 @@ namespace StringDefsTests
     public class BusinessTests
     {
         [Fact]
+        public void ValidatesISBN10WithXCheckDigit()
+        {
+            Assert.True("0306406152".IsValidISBN());
+            Assert.False("0306406153".IsValidISBN());
+            Assert.True("080442957X".IsValidISBN());
+            Assert.False("12345".IsValidISBN());
+        }
+
+        [Fact]
+        public void ValidatesISBN13WithAlternatingWeights()
+        {
+            Assert.True("9780306406157".IsValisISBN13());
+            Assert.True("9781861972712".IsValisISBN13());
+            Assert.False("9780306406158".IsValisISBN13());
+        }
+
+        [Fact]
         public void ValidatesSIN()
         {
             Assert.True("046454286".IsValidSIN());
