@@ -187,8 +187,7 @@ namespace StringDefs.Common
         /// </summary>
         public static string Quote(this string quotation)
         {
-            // The result starts with a space before the opening quote.
-            return (" \"" + quotation + "\"");
+            return ("\"" + quotation + "\"");
         }
 
         #endregion
@@ -336,43 +335,17 @@ namespace StringDefs.Common
 
         #region SubSequence
         /// <summary>
-        /// Populates the Character-Index Map
-        /// </summary>
-        private static Dictionary<char, List<int>> populateCharIndexMap(Dictionary<char, List<int>> charIndexMap1, string word)
-        {
-            for (int i = 0; i < word.Length; i++)
-            {
-                if (!charIndexMap1.ContainsKey(word[i]))
-                {
-                    List<int> indices = new List<int>();
-                    indices.Add(i);
-                    charIndexMap1.Add(word[i], indices);
-                }
-                else
-                    charIndexMap1[word[i]].Add(i);
-            }
-            return charIndexMap1;
-        }
-
-        /// <summary>
         /// Check if a string is a sub-sequence of another
         /// </summary>
         public static bool IsSubSequence(this string word, string pattern)
         {
-            Dictionary<char, List<int>> charIndexMap1 = new Dictionary<char, List<int>>();
-            Dictionary<char, List<int>> charIndexMap2 = new Dictionary<char, List<int>>();
+            // Each pattern character must be found in the word after the one matched before it.
+            int matched = 0;
+            for (int i = 0; i < word.Length && matched < pattern.Length; i++)
+                if (word[i] == pattern[matched])
+                    matched++;
 
-            charIndexMap1 = populateCharIndexMap(charIndexMap1, word);
-            charIndexMap2 = populateCharIndexMap(charIndexMap2, pattern);
-
-
-            // Only compares the last position of each pattern character in each string, not the
-            // order of characters.
-            foreach (char key in charIndexMap2.Keys)
-                if (!charIndexMap1.ContainsKey(key) || charIndexMap1[key][charIndexMap1[key].Count - 1] - charIndexMap2[key][charIndexMap2[key].Count - 1] < 0)
-                    return false;
-
-            return true;
+            return matched == pattern.Length;
         }
         #endregion
 

@@ -50,6 +50,15 @@ namespace StringDefsTests
         }
 
         [Fact]
+        public void QuotesAndUnquotes()
+        {
+            Assert.Equal("\"abc\"", "abc".Quote());
+            Assert.Equal("abc", "abc".Quote().UnQuote());
+            Assert.Equal("abc", "\"abc\"".UnQuote());
+            Assert.Equal("abc", "'abc'".UnQuote());
+        }
+
+        [Fact]
         public void CharacterTests()
         {
             Assert.True("abc".ContainsAnyOf(new[] { 'x', 'c' }));
@@ -75,6 +84,16 @@ namespace StringDefsTests
             Assert.Equal("***def", "abcdef".SetChars('*', 3));
             Assert.Equal("###", "abc".SetChar('#'));
             Assert.Equal(3, Common.SameTill("abcdef", "abcxyz"));
+        }
+
+        [Fact]
+        public void SubSequenceKeepsOrder()
+        {
+            Assert.True("abcde".IsSubSequence("ace"));
+            Assert.True("banana".IsSubSequence("bnn"));
+            Assert.False("abc".IsSubSequence("cb"));
+            Assert.False("abc".IsSubSequence("aa"));
+            Assert.False("abc".IsSubSequence("x"));
         }
 
         [Fact]
