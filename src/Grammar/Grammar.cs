@@ -31,13 +31,13 @@ namespace StringDefs.Grammar
             bool status = true;
             a = StringDefs.Common.Common.StripWhiteSpaces(a).ToLower();
             b = StringDefs.Common.Common.StripWhiteSpaces(b).ToLower();
-            // Equal length is checked first, then only the sorted sets of distinct characters are
-            // compared, so repeated counts are not checked: "aab" and "abb" match.
+            // Equal length is checked first, then all characters are compared in sorted order, so
+            // each must occur the same number of times: "aab" and "abb" do not match.
             if (a.Length != b.Length) status = false;
             else
             {
-                IList<char> Alphabeta = StringDefs.Common.Common.Alphabets(a);
-                IList<char> Alphabetb = StringDefs.Common.Common.Alphabets(b);
+                IList<char> Alphabeta = a.OrderBy(c => c).ToList();
+                IList<char> Alphabetb = b.OrderBy(c => c).ToList();
                 for (int i = 0; i < Alphabeta.Count; i++)
                     if (Alphabeta[i] != Alphabetb[i])
                     {
@@ -81,17 +81,17 @@ namespace StringDefs.Grammar
             int diag = 0;
             int m = first.Length;
             int n = second.Length;
-            // An empty string returns the other length regardless of GapCost.
-            if (m == 0) return n;
-            else if (n == 0) return m;
+            // Against an empty string every character of the other is a gap.
+            if (m == 0) return n * GapCost;
+            else if (n == 0) return m * GapCost;
             int[][] d = new int[m + 1][];
             int i = 0;
             for (; i <= m; i++) d[i] = new int[n + 1];
             i = 0;
-            // The first row and column stay zero, so leading gaps cost nothing.
-            for (; i < n; i++) d[0][i] = 0;
+            // The first row and column hold i * GapCost, so leading gaps cost GapCost each.
+            for (; i <= n; i++) d[0][i] = i * GapCost;
             i = 0;
-            for (; i < m; i++) d[i][0] = 0;
+            for (; i <= m; i++) d[i][0] = i * GapCost;
             i = 1;
             for (; i <= m; i++)
             {
