@@ -16,17 +16,17 @@ namespace StringDefs.Phonetic
         }
 
         /// <summary>
-        /// The code array is sized to the input, so the first letter is kept as is and an empty
-        /// string throws on word[0]. Letters are matched in lower case only, so capitals after the
-        /// first produce no digit.
+        /// The code array is sized to the input, and an empty string throws on word[0]. The word is
+        /// coded in lower case and the code's first letter is given in upper case.
         /// </summary>
         public static string Soundex(this string word)
         {
             int i, j;
 
+            word = word.ToLower();
             var soundex = new char[word.Length];
 
-            soundex[0] = word[0];
+            soundex[0] = char.ToUpper(word[0]);
 
             // i walks the input and j the next free slot in the code; j never passes i, so the
             // array cannot overflow.
