@@ -199,8 +199,7 @@ namespace StringDefs.Phonetic
             surname = TranscodeSuffix(surname).StripConsecutiveRepeatChars();
 
 
-            // The output buffer is the length of the cleaned name; branches that write several
-            // letters at one step can run past it on short names.
+            // The output buffer is the length of the cleaned name.
             var nysiis = new char[surname.Length];
 
             int j = 0;
@@ -223,16 +222,15 @@ namespace StringDefs.Phonetic
                     }
                 }
                 // Each single-letter rule adds a replacement only when it differs from the
-                // previous output letter; otherwise it falls through to the general rules below.
+                // previous output letter; otherwise it adds nothing.
                 if (surname[i] == 'Q')
                 {
                     if (nysiis[j - 1] != 'G')
                     {
                         nysiis[j] = 'G';
                         j++;
-                        continue;
-
                     }
+                    continue;
                 }
 
                 if (surname[i] == 'Z')
@@ -241,9 +239,8 @@ namespace StringDefs.Phonetic
                     {
                         nysiis[j] = 'S';
                         j++;
-                        continue;
-
                     }
+                    continue;
                 }
 
                 if (surname[i] == 'M')
@@ -252,20 +249,18 @@ namespace StringDefs.Phonetic
                     {
                         nysiis[j] = 'N';
                         j++;
-                        continue;
-
                     }
+                    continue;
                 }
 
                 if (i + 1 < surname.Length && surname[i] == 'K' && surname[i + 1] == 'N')
                 {
-                    if (nysiis[j - 1] != 'K')
+                    if (nysiis[j - 1] != 'N')
                     {
-                        nysiis[j] = 'K';
+                        nysiis[j] = 'N';
                         j++;
-                        continue;
-
                     }
+                    continue;
                 }
                 if (surname[i] == 'K' && (i + 1 == surname.Length || surname[i + 1] != 'N'))
                 {
@@ -273,40 +268,48 @@ namespace StringDefs.Phonetic
                     {
                         nysiis[j] = 'C';
                         j++;
-                        continue;
-
                     }
+                    continue;
                 }
 
-                // These multi-letter rules do not continue, so the general rules below also run
-                // for the same letter.
+                // These multi-letter rules add one letter and step over the letters they use.
                 if (i + 2 < surname.Length && surname[i] == 'S' && surname[i + 1] == 'C' && surname[i + 2] == 'H')
                 {
                     if (nysiis[j - 1] != 'S')
                     {
                         nysiis[j] = 'S';
-                        nysiis[++j] = 'S';
-                        nysiis[++j] = 'S';
+                        j++;
                     }
+                    i += 2;
+                    continue;
                 }
 
                 if (i + 1 < surname.Length && surname[i] == 'P' && surname[i + 1] == 'H')
                 {
                     nysiis[j] = 'F';
-                    nysiis[++j] = 'F';
+                    j++;
+                    i++;
+                    continue;
                 }
 
-                // An 'H' next to a consonant is replaced by repeating the letter before it; i - 1
-                // is valid because i starts at 1.
-                if (i < surname.Length - 1 && surname[i] == 'H' && (!surname[i + 1].isVowel() || !surname[i - 1].isVowel()))
+                // An 'H' next to a consonant (at the end, after one) is replaced by repeating the
+                // letter before it, unless the code already ends in it; i - 1 is valid because i
+                // starts at 1.
+                if (surname[i] == 'H' && ((i < surname.Length - 1 && !surname[i + 1].isVowel()) || !surname[i - 1].isVowel()))
                 {
-                    nysiis[j] = surname[i - 1];
-                    j++;
+                    if (nysiis[j - 1] != surname[i - 1])
+                    {
+                        nysiis[j] = surname[i - 1];
+                        j++;
+                    }
                 }
-                else if (i != 0 && surname[i] == 'W' && !surname[i - 1].isVowel())
+                else if (i != 0 && surname[i] == 'W' && surname[i - 1].isVowel())
                 {
-                    nysiis[j] = surname[i - 1];
-                    j++;
+                    if (nysiis[j - 1] != surname[i - 1])
+                    {
+                        nysiis[j] = surname[i - 1];
+                        j++;
+                    }
                 }
                 else if (nysiis[j - 1] != surname[i])
                 {
@@ -327,18 +330,19 @@ namespace StringDefs.Phonetic
                 }
 
             }
-            // When the buffer has trailing '\0' slots they are cut and the final S, A and AY rules
-            // are skipped; those rules apply only when the buffer was filled exactly.
+            // Trailing '\0' slots are cut first; then in turn a final S is dropped, a final AY
+            // becomes Y and a final A is dropped.
             string result = new string(nysiis);
             //check result for \0 nulls in name and remove
             if (result.IndexOf('\0') != -1)
-                return result.Remove(result.IndexOf('\0'));
-            else if (result.EndsWith("S") || result.EndsWith("A"))
-                return result.Substring(0, result.Length - 1);
-            else if (result.EndsWith("AY"))
-                return result.Substring(0, result.Length - 2) + "Y";
-            else
-                return result;
+                result = result.Remove(result.IndexOf('\0'));
+            if (result.EndsWith("S"))
+                result = result.Substring(0, result.Length - 1);
+            if (result.EndsWith("AY"))
+                result = result.Substring(0, result.Length - 2) + "Y";
+            if (result.EndsWith("A"))
+                result = result.Substring(0, result.Length - 1);
+            return result;
         }
     }
 }
