@@ -3,11 +3,6 @@ using StringDefs.Grammar;
 using StringDefs.Phonetic;
 
 // Shows a caller's use of the library on the words given on the command line.
-if (args.Length == 0)
-{
-    Console.WriteLine("usage: dotnet run --project example -- WORD [WORD ...]");
-    return;
-}
 foreach (var word in args)
 {
     Console.WriteLine("{0}: Soundex {1}, NYSIIS {2}, palindrome {3}, Levenshtein distance to {4}: {5}",
