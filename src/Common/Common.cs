@@ -421,9 +421,9 @@ namespace StringDefs.Common
             phrase = phrase.Insert(q, delm);
             for (int i = q; i < phrase.Length; i++, counter++)
             {
-                // After the first delimiter, one is inserted every q + 1 steps; the count includes
-                // the inserted characters themselves.
-                if (counter == q + 1)
+                // After the first delimiter, one is inserted every q + delm.Length steps; the count
+                // includes the inserted characters themselves.
+                if (counter == q + delm.Length)
                 {
                     phrase = phrase.Insert(i, delm);
                     counter = 0;
@@ -444,7 +444,7 @@ namespace StringDefs.Common
             phrase = phrase.Insert(q, delm);
             for (int i = q; i < phrase.Length; i++, counter++)
             {
-                if (counter == q + 1)
+                if (counter == q + delm.Length)
                 {
                     phrase = phrase.Insert(i, delm);
                     counter = 0;

@@ -31,6 +31,8 @@ namespace StringDefs.Phonetic
             // i walks the input and j the next free slot in the code; j never passes i, so the
             // array cannot overflow.
             i = 1; j = 1;
+            // The digit of the last coded letter; a vowel clears it, while h and w keep it.
+            char last = '\0';
             for (; i < word.Length; i++)
             {
                 // if duplicate letters were found, skip them
@@ -42,6 +44,7 @@ namespace StringDefs.Phonetic
                     // when i was incremented in the conditional above, there is a chance it could exceed the length - correct this and break
                     break;
                 }
+                int k = j;
                 // Every character passes this test, so vowels and other letters fall through the
                 // checks below and simply add no digit.
                 if (word[i] != 'a' || word[i] != 'e' || word[i] != 'h' || word[i] != 'i' || word[i] != 'o' || word[i] != 'u' || word[i] != 'w' || word[i] != 'y')
@@ -77,6 +80,10 @@ namespace StringDefs.Phonetic
                         j++;
                     }
                 }
+                // A letter coded like the one before it adds no second digit.
+                if (j > k && soundex[k] == last) { soundex[k] = '\0'; j = k; }
+                else if (j > k) last = soundex[k];
+                else if ("aeiouy".IndexOf(word[i]) != -1) last = '\0';
             }
             // Unused slots stay '\0', so the code ends at the first one before being cut or
             // padded. Example: "robert" gives R,1,6,3 and returns "R163".
@@ -114,8 +121,8 @@ namespace StringDefs.Phonetic
         #region helper methods
 
         /// <summary>
-        /// Replace swaps every occurrence, not only the prefix, so "KNAPKNOT" becomes "NNAPNNOT".
-        /// The upper-cased surname is returned even when no prefix matches.
+        /// Only the prefix is swapped, so "KNAPKNOT" becomes "NNAPKNOT". The upper-cased surname is
+        /// returned even when no prefix matches.
         /// </summary>
         private static string TranscodePrefix(string surname)
         {
@@ -125,32 +132,31 @@ namespace StringDefs.Phonetic
             {
                 // "MAC" must be tested before a plain "K" or others because only the first
                 // matching branch runs.
-                return surname.Replace("MAC", "MCC");
+                return "MCC" + surname.Substring(3);
             }
-            else if (surname.StartsWith("KN")) { return surname.Replace("KN", "NN"); }
-            else if (surname.StartsWith("K")) { return surname.Replace("K", "C"); }
-            else if (surname.StartsWith("PH")) { return surname.Replace("PH", "FF"); }
+            else if (surname.StartsWith("KN")) { return "NN" + surname.Substring(2); }
+            else if (surname.StartsWith("K")) { return "C" + surname.Substring(1); }
+            else if (surname.StartsWith("PH")) { return "FF" + surname.Substring(2); }
 
-            else if (surname.StartsWith("PF")) { return surname.Replace("PF", "FF"); }
+            else if (surname.StartsWith("PF")) { return "FF" + surname.Substring(2); }
 
-            else if (surname.StartsWith("SCH")) { return surname.Replace("SCH", "SSS"); }
+            else if (surname.StartsWith("SCH")) { return "SSS" + surname.Substring(3); }
 
             return surname;
         }
 
         /// <summary>
-        /// Expects upper-case input, and like the prefix step replaces every occurrence of the
-        /// pair, not just the trailing one.
+        /// Expects upper-case input, and like the prefix step replaces only the trailing pair.
         /// </summary>
         private static string TranscodeSuffix(string surname)
         {
-            if (surname.EndsWith("EE")) { return surname.Replace("EE", "Y"); }
-            else if (surname.EndsWith("IE")) { return surname.Replace("IE", "Y"); }
-            else if (surname.EndsWith("DT")) { return surname.Replace("DT", "D"); }
-            else if (surname.EndsWith("RT")) { return surname.Replace("RT", "D"); }
-            else if (surname.EndsWith("RD")) { return surname.Replace("RD", "D"); }
-            else if (surname.EndsWith("NT")) { return surname.Replace("NT", "D"); }
-            else if (surname.EndsWith("ND")) { return surname.Replace("ND", "D"); }
+            if (surname.EndsWith("EE")) { return surname.Substring(0, surname.Length - 2) + "Y"; }
+            else if (surname.EndsWith("IE")) { return surname.Substring(0, surname.Length - 2) + "Y"; }
+            else if (surname.EndsWith("DT")) { return surname.Substring(0, surname.Length - 2) + "D"; }
+            else if (surname.EndsWith("RT")) { return surname.Substring(0, surname.Length - 2) + "D"; }
+            else if (surname.EndsWith("RD")) { return surname.Substring(0, surname.Length - 2) + "D"; }
+            else if (surname.EndsWith("NT")) { return surname.Substring(0, surname.Length - 2) + "D"; }
+            else if (surname.EndsWith("ND")) { return surname.Substring(0, surname.Length - 2) + "D"; }
             else return surname;
         }
 

@@ -25,11 +25,11 @@ namespace StringDefs.Web
             RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace | RegexOptions.CultureInvariant );
 
         /// <summary>
-        /// Each part allows 0 to 255, but the match is not anchored, so digits inside a longer
-        /// number such as "1234.1.1.1" still yield a partial address.
+        /// Each part allows 0 to 255, and the address must stand alone, so a longer number such as
+        /// "1234.1.1.1" yields none.
         /// </summary>
-        public static readonly Regex IpRegex = new Regex(@"(?<First>2[0-4]\d|25[0-5]|[01]?\d\d?)\.(?<Second>2[0-4]\d|25[0-5]|[01]?\d\d?)" +
-                                                         @"\.(?<Third>2[0-4]\d|25[0-5]|[01]?\d\d?)\.(?<Fourth>2[0-4]\d|25[0-5]|[01]?\d\d?)", 
+        public static readonly Regex IpRegex = new Regex(@"\b(?<First>2[0-4]\d|25[0-5]|[01]?\d\d?)\.(?<Second>2[0-4]\d|25[0-5]|[01]?\d\d?)" +
+                                                         @"\.(?<Third>2[0-4]\d|25[0-5]|[01]?\d\d?)\.(?<Fourth>2[0-4]\d|25[0-5]|[01]?\d\d?)\b", 
              RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace | RegexOptions.CultureInvariant ); 
 
         #endregion
@@ -50,8 +50,7 @@ namespace StringDefs.Web
 
             List<string> tags = new List<string>();
 
-            // An opening '<' without a later '>' reads past the end and throws; an empty "<>" also
-            // reads one character beyond the tag.
+            // A tag runs from '<' to the next '>'; an opening '<' without one is kept as text.
             for (int i = 0; i < codeLine.Length; i++)
             {
                 temp = string.Empty;
@@ -59,12 +58,11 @@ namespace StringDefs.Web
                 {
                     i++;
 
-                    do
+                    while (i < codeLine.Length && codeLine[i] != '>')
                     {
                         temp += codeLine[i];
                         i++;
                     }
-                    while (codeLine[i] != '>');
 
                     tags.Add("<" + temp + ">");
                 }

@@ -100,7 +100,9 @@ namespace StringDefsTests
         public void InsertsDelimiters()
         {
             Assert.Equal("abc-def-ghi-j", "abcdefghij".InsertDelimiter("-", 3));
+            Assert.Equal("abc--def--ghi--j", "abcdefghij".InsertDelimiter("--", 3));
             Assert.Equal("ab-cd-ef-gh", "abcdefgh".InsertDelimiter("-"));
+            Assert.Equal("ab--cd--ef--gh", "abcdefgh".InsertDelimiter("--"));
             Assert.Equal("ab,cd,ef,gh", "abcdefgh".InsertDelimiter());
         }
     }

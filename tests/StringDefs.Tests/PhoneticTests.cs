@@ -16,6 +16,7 @@ namespace StringDefsTests
             Assert.Equal("T522", "Tymczak".Soundex());
             Assert.Equal("L000", "lee".Soundex());
             Assert.Equal("L300", "Lloyd".Soundex());
+            Assert.Equal("J250", "Jackson".Soundex());
             Assert.True("Robert".IsSameSoundex("RUPERT"));
         }
 

@@ -9,6 +9,7 @@ namespace StringDefsTests
         public void StripsTags()
         {
             Assert.Equal("Hello  world ", "<p>Hello <b>world</b></p>".StripTags());
+            Assert.Equal("a < b ", "a < b".StripTags());
         }
 
         [Fact]
