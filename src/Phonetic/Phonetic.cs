@@ -127,7 +127,6 @@ namespace StringDefs.Phonetic
         private static string TranscodePrefix(string surname)
         {
             surname = surname.ToUpper();
-            string temp = string.Empty;
             if (surname.StartsWith("MAC"))
             {
                 // "MAC" must be tested before a plain "K" or others because only the first

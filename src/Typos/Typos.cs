@@ -49,8 +49,7 @@ namespace StringDefs.Typos
                 {
                     // Indexes come from the original phrase and each removal starts from it again,
                     // so they stay valid.
-                    int index = j;
-                    result.Add(phrase.Remove(index, 1));
+                    result.Add(phrase.Remove(j, 1));
                 }
             }
 
@@ -199,8 +198,6 @@ namespace StringDefs.Typos
         {
             var result = new List<string>();
 
-            StringBuilder sb = new StringBuilder();
-
             char c = word[letterIndex];
             string temp = string.Empty;
 
@@ -229,8 +226,6 @@ namespace StringDefs.Typos
         static List<string> GetInsertedKeyTyposForThisLetter(string word, int letterIndex)
         {
             var result = new List<string>();
-
-            StringBuilder sb = new StringBuilder();
 
             char c = word[letterIndex];
             string temp = string.Empty;
@@ -281,8 +276,6 @@ namespace StringDefs.Typos
         static List<string> GetPhoneticKeyTypoForThisLetter(string word, int letterIndex)
         {
             var result = new List<string>();
-
-            StringBuilder sb = new StringBuilder();
 
             char c = word[letterIndex];
             string temp = string.Empty;
