@@ -148,7 +148,6 @@ namespace StringDefs.Grammar
             // d[i, j] holds the edit distance between the first i chars of s and the first j of t;
             // border cells hold i and j inserts or deletes.
             int[,] d = new int[n + 1, m + 1];
-            // Step 1
             if (n == 0)
             {
                 return m;
@@ -157,7 +156,6 @@ namespace StringDefs.Grammar
             {
                 return n;
             }
-            // Step 2
             int i = 0;
             while (i <= n)
             {
@@ -169,23 +167,18 @@ namespace StringDefs.Grammar
             {
                 d[0, j] = j++;
             }
-            // Step 3
             for (i = 1; i <= n; i++)
             {
-                //Step 4
                 j = 1;
                 while (j <= m)
                 {
-                    // Step 5
                     int cost = (t[j - 1] == s[i - 1]) ? 0 : 1;
-                    // Step 6
                     d[i, j] = Math.Min(
                     Math.Min(d[i - 1, j] + 1, d[i, j - 1] + 1),
                     d[i - 1, j - 1] + cost);
                     j++;
                 }
             }
-            // Step 7
             return d[n, m];
 
         }
