@@ -55,7 +55,7 @@ namespace StringDefs.Grammar
         {
             // Looks for two-character slices anywhere in the text, not whole words; any sentence
             // containing "be", "ne", "by" or "ed" returns true.
-            List<string> ngram = Common.Common.NGrams(sentence, 2) as List<string>;
+            IList<string> ngram = Common.Common.NGrams(sentence, 2);
             foreach (string word in ngram)
                 if (word.Equals("be") || word.Equals("ne") || word.Equals("by") || word.Equals("ed")) return true;
             return false;
