@@ -36,10 +36,10 @@ namespace StringDefs.Grammar
             if (a.Length != b.Length) status = false;
             else
             {
-                IList<char> Alphabeta = a.OrderBy(c => c).ToList();
-                IList<char> Alphabetb = b.OrderBy(c => c).ToList();
-                for (int i = 0; i < Alphabeta.Count; i++)
-                    if (Alphabeta[i] != Alphabetb[i])
+                IList<char> sortedA = a.OrderBy(c => c).ToList();
+                IList<char> sortedB = b.OrderBy(c => c).ToList();
+                for (int i = 0; i < sortedA.Count; i++)
+                    if (sortedA[i] != sortedB[i])
                     {
                         status = false;
                         break;
