@@ -70,9 +70,9 @@ namespace StringDefs.Web
 
             // Each found tag is used as a separator, so the text between tags is kept and the tags
             // themselves dropped.
-            string[] result1 = codeLine.Split(tags.ToArray(), System.StringSplitOptions.RemoveEmptyEntries);
+            string[] texts = codeLine.Split(tags.ToArray(), System.StringSplitOptions.RemoveEmptyEntries);
 
-            foreach (var item in result1)
+            foreach (var item in texts)
             {
                 // Every piece, including the last, is followed by a space, so the result always
                 // ends with one when any text remains.
