@@ -142,7 +142,6 @@ namespace StringDefs.Bioinformatics
         /// <returns></returns>
         public static string LongestCommonSubstring(this string str1, string str2)
         {
-            string result = string.Empty;
             if (string.IsNullOrEmpty(str1)
                 || string.IsNullOrEmpty(str2))
                 return string.Empty;
@@ -188,8 +187,7 @@ namespace StringDefs.Bioinformatics
                     }
                 }
             }
-            result = sb.ToString();
-            return result;
+            return sb.ToString();
         }
     }
 }
