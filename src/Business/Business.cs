@@ -32,7 +32,7 @@ namespace StringDefs.Business
         /// </summary>
         public static bool IsValidISBN(this string ISBN)
         {
-            IList<string> tNgramList = new List<string>();
+            IList<string> tNgramList;
             int i = 1; int sum = 0;
             // Only exactly ten characters are checked; a last 'X' stands for 10, and any other
             // non-digit makes Convert.ToInt32 throw.
@@ -56,7 +56,7 @@ namespace StringDefs.Business
         /// </summary>
         public static bool IsValisISBN13(this string ISBN)
         {
-            IList<string> tNgramList = new List<string>();
+            IList<string> tNgramList;
             // The first twelve digits are weighted 1 and 3 in turn, and the check digit brings the
             // sum to a multiple of 10.
             int i = 1; int sum = 0;
